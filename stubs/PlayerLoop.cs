@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's player loop, which the host program calls in the engine's place:
-// a frame sends Start, Update and OnGUI as Unity does, moves the tweens and advances time by Step.
+// a frame sends Start, Update and OnGUI as Unity does, and moves the tweens on by Step.
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
@@ -48,7 +48,6 @@ namespace UnityEngine
 
         public static void Frame()
         {
-            Time.deltaTime = Step;
             Input.keys = pressed.ToArray();
             Input.mouseDown = mouseDown;
             Input.mouseUp = mouseUp;

@@ -179,11 +179,6 @@ namespace UnityEngine
         public bool isKey { get { return type == EventType.KeyDown; } }
     }
 
-    public static class Time
-    {
-        public static float deltaTime { get; internal set; }
-    }
-
     public static class Application
     {
         /// <summary>Raised by Quit, so the host program can end.</summary>
