@@ -225,7 +225,7 @@ public class TvRomoteControl : MonoBehaviour {
             case GameManager.SceneName.BallSkin:
 
                 Debug.Log("位置是" + BallSelecteIndex);
-                int lastIndex1 = BallSelecteIndex;
+                int lastBallIndex = BallSelecteIndex;
 
                 BallSelecteIndex--;
                 if (BallSelecteIndex < 0)
@@ -234,13 +234,13 @@ public class TvRomoteControl : MonoBehaviour {
                     BallSelecteIndex = BallSkinCtrl.BallButton.Count - 1;
                 }
                 UIScrollRect.instance.ChangeToPage(BallSelecteIndex);
-                TransformRecoveryLocalScale(BallSkinCtrl.BallButton[lastIndex1].gameObject);
+                TransformRecoveryLocalScale(BallSkinCtrl.BallButton[lastBallIndex].gameObject);
                 TransformLocalScaleUp(BallSkinCtrl.BallButton[BallSelecteIndex].gameObject);
                 Debug.Log("--right-BallSkin---");
                 break;
             case GameManager.SceneName.Pause:
                 Debug.Log("位置是" + PauseIndex);
-                int lastIndex2 = PauseIndex;
+                int lastPauseIndex = PauseIndex;
 
                 PauseIndex--;
                 if (PauseIndex < 0)
@@ -248,14 +248,14 @@ public class TvRomoteControl : MonoBehaviour {
                     Debug.Log("超出范围回到原始");
                     PauseIndex = PauseButton.Length - 1;
                 }
-                TransformRecoveryLocalScale(PauseButton[lastIndex2].gameObject);
+                TransformRecoveryLocalScale(PauseButton[lastPauseIndex].gameObject);
                 TransformLocalScaleUp(PauseButton[PauseIndex].gameObject);
                 Debug.Log("--right-BallSkin---");
                 break;
             case GameManager.SceneName.Finish:
            
                 // Unlike the other cases, the Finish case logs no position.
-                int lastIndex3 = FinishIndex;
+                int lastFinishIndex = FinishIndex;
 
                 FinishIndex--;
                 if (FinishIndex < 0)
@@ -263,13 +263,13 @@ public class TvRomoteControl : MonoBehaviour {
                     Debug.Log("超出范围回到原始");
                     FinishIndex = FinishButton.Length - 1;
                 }
-                TransformRecoveryLocalScale(FinishButton[lastIndex3].gameObject);
+                TransformRecoveryLocalScale(FinishButton[lastFinishIndex].gameObject);
                 TransformLocalScaleUp(FinishButton[FinishIndex].gameObject);
                 Debug.Log("--right-BallSkin---");
                 break;
             case GameManager.SceneName.Exit:
                 Debug.Log("位置是" + ExitIndex);
-                int lastIndex5 = ExitIndex;
+                int lastExitIndex = ExitIndex;
 
                 ExitIndex--;
                 if (ExitIndex < 0)
@@ -277,7 +277,7 @@ public class TvRomoteControl : MonoBehaviour {
                     Debug.Log("超出范围回到原始");
                     ExitIndex = ExitButton.Length - 1;
                 }
-                TransformRecoveryLocalScale(ExitButton[lastIndex5].gameObject);
+                TransformRecoveryLocalScale(ExitButton[lastExitIndex].gameObject);
                 TransformLocalScaleUp(ExitButton[ExitIndex].gameObject);
 
                 break;
@@ -308,7 +308,7 @@ public class TvRomoteControl : MonoBehaviour {
                 break;
             case GameManager.SceneName.BallSkin:
                 Debug.Log("位置是" + BallSelecteIndex);
-                int lastIndex1 = BallSelecteIndex;
+                int lastBallIndex = BallSelecteIndex;
 
                 BallSelecteIndex++;
                 if (BallSelecteIndex >= BallSkinCtrl.BallButton.Count)
@@ -317,13 +317,13 @@ public class TvRomoteControl : MonoBehaviour {
                     BallSelecteIndex = 0;
                 }
                 UIScrollRect.instance.ChangeToPage(BallSelecteIndex);
-                TransformRecoveryLocalScale(BallSkinCtrl.BallButton[lastIndex1].gameObject);
+                TransformRecoveryLocalScale(BallSkinCtrl.BallButton[lastBallIndex].gameObject);
                 TransformLocalScaleUp(BallSkinCtrl.BallButton[BallSelecteIndex].gameObject);
                 Debug.Log("--right-SceneSkin---");
                 break;
             case GameManager.SceneName.Pause:
                 Debug.Log("位置是" + PauseIndex);
-                int lastIndex2 = PauseIndex;
+                int lastPauseIndex = PauseIndex;
 
                 PauseIndex++;
                 if (PauseIndex >= PauseButton.Length)
@@ -331,24 +331,24 @@ public class TvRomoteControl : MonoBehaviour {
                     Debug.Log("超出范围回到原始");
                     PauseIndex = 0;
                 }
-                TransformRecoveryLocalScale(PauseButton[lastIndex2].gameObject);
+                TransformRecoveryLocalScale(PauseButton[lastPauseIndex].gameObject);
                 TransformLocalScaleUp(PauseButton[PauseIndex].gameObject);
                 Debug.Log("--right-BallSkin---");
                 break;
             case GameManager.SceneName.Finish:
-                int lastIndex3 = FinishIndex;
+                int lastFinishIndex = FinishIndex;
 
                 FinishIndex++;
                 if (FinishIndex >= FinishButton.Length)
                 {
                     FinishIndex = 0;
                 }
-                TransformRecoveryLocalScale(FinishButton[lastIndex3].gameObject);
+                TransformRecoveryLocalScale(FinishButton[lastFinishIndex].gameObject);
                 TransformLocalScaleUp(FinishButton[FinishIndex].gameObject);
                 break;
             case GameManager.SceneName.Exit:
                 Debug.Log("位置是" + ExitIndex);
-                int lastIndex5 = ExitIndex;
+                int lastExitIndex = ExitIndex;
 
                 ExitIndex++;
                 if (ExitIndex >= ExitButton.Length)
@@ -356,7 +356,7 @@ public class TvRomoteControl : MonoBehaviour {
                     Debug.Log("超出范围回到原始");
                     ExitIndex = 0;
                 }
-                TransformRecoveryLocalScale(ExitButton[lastIndex5].gameObject);
+                TransformRecoveryLocalScale(ExitButton[lastExitIndex].gameObject);
                 TransformLocalScaleUp(ExitButton[ExitIndex].gameObject);
                 break;
         }
