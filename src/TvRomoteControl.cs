@@ -248,8 +248,8 @@ public class TvRomoteControl : MonoBehaviour {
                     Debug.Log("超出范围回到原始");
                     PauseIndex = PauseButton.Length - 1;
                 }
-                TransformRecoveryLocalScale(PauseButton[lastPauseIndex].gameObject);
-                TransformLocalScaleUp(PauseButton[PauseIndex].gameObject);
+                TransformRecoveryLocalScale(PauseButton[lastPauseIndex]);
+                TransformLocalScaleUp(PauseButton[PauseIndex]);
                 Debug.Log("--right-BallSkin---");
                 break;
             case GameManager.SceneName.Finish:
@@ -263,8 +263,8 @@ public class TvRomoteControl : MonoBehaviour {
                     Debug.Log("超出范围回到原始");
                     FinishIndex = FinishButton.Length - 1;
                 }
-                TransformRecoveryLocalScale(FinishButton[lastFinishIndex].gameObject);
-                TransformLocalScaleUp(FinishButton[FinishIndex].gameObject);
+                TransformRecoveryLocalScale(FinishButton[lastFinishIndex]);
+                TransformLocalScaleUp(FinishButton[FinishIndex]);
                 Debug.Log("--right-BallSkin---");
                 break;
             case GameManager.SceneName.Exit:
@@ -277,8 +277,8 @@ public class TvRomoteControl : MonoBehaviour {
                     Debug.Log("超出范围回到原始");
                     ExitIndex = ExitButton.Length - 1;
                 }
-                TransformRecoveryLocalScale(ExitButton[lastExitIndex].gameObject);
-                TransformLocalScaleUp(ExitButton[ExitIndex].gameObject);
+                TransformRecoveryLocalScale(ExitButton[lastExitIndex]);
+                TransformLocalScaleUp(ExitButton[ExitIndex]);
 
                 break;
         }
@@ -331,8 +331,8 @@ public class TvRomoteControl : MonoBehaviour {
                     Debug.Log("超出范围回到原始");
                     PauseIndex = 0;
                 }
-                TransformRecoveryLocalScale(PauseButton[lastPauseIndex].gameObject);
-                TransformLocalScaleUp(PauseButton[PauseIndex].gameObject);
+                TransformRecoveryLocalScale(PauseButton[lastPauseIndex]);
+                TransformLocalScaleUp(PauseButton[PauseIndex]);
                 Debug.Log("--right-BallSkin---");
                 break;
             case GameManager.SceneName.Finish:
@@ -343,8 +343,8 @@ public class TvRomoteControl : MonoBehaviour {
                 {
                     FinishIndex = 0;
                 }
-                TransformRecoveryLocalScale(FinishButton[lastFinishIndex].gameObject);
-                TransformLocalScaleUp(FinishButton[FinishIndex].gameObject);
+                TransformRecoveryLocalScale(FinishButton[lastFinishIndex]);
+                TransformLocalScaleUp(FinishButton[FinishIndex]);
                 break;
             case GameManager.SceneName.Exit:
                 Debug.Log("位置是" + ExitIndex);
@@ -356,8 +356,8 @@ public class TvRomoteControl : MonoBehaviour {
                     Debug.Log("超出范围回到原始");
                     ExitIndex = 0;
                 }
-                TransformRecoveryLocalScale(ExitButton[lastExitIndex].gameObject);
-                TransformLocalScaleUp(ExitButton[ExitIndex].gameObject);
+                TransformRecoveryLocalScale(ExitButton[lastExitIndex]);
+                TransformLocalScaleUp(ExitButton[ExitIndex]);
                 break;
         }
     }

@@ -19,7 +19,6 @@ namespace UnityEngine
     {
         readonly List<Component> components = new List<Component>();
         public Transform transform { get; private set; }
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get; private set; } = true;
         public bool activeInHierarchy
         {
