@@ -63,7 +63,7 @@ public class TvRomoteControl : MonoBehaviour {
             {
                 // Four different codes all mean confirm; extending the confirm set means adding
                 // the code to this condition.
-                if((int)currentEvent.keyCode == 10 || (int)currentEvent.keyCode == 23 || (int)currentEvent.keyCode == 66 || (int)currentEvent.keyCode == 271)
+                if((int)currentEvent.keyCode == 10 || (int)currentEvent.keyCode == 23 || (int)currentEvent.keyCode == 66 || currentEvent.keyCode == KeyCode.KeypadEnter)
                 {//确认按键
                     OkControl();
                     Debug.Log("OnGUI ok");

@@ -153,7 +153,7 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        Return = 13, Escape = 27, A = 97, D = 100, S = 115, W = 119,
+        Return = 13, Escape = 27, A = 97, D = 100, S = 115, W = 119, KeypadEnter = 271,
         UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
         JoystickButton0 = 330, JoystickButton10 = 340, Joystick1Button0 = 350
     }

@@ -74,7 +74,7 @@ public class MenuTests
     public void HomeConfirmOpensEachButtonsScreenAndSwitchesTheMode()
     {
         Scenes[] opened = { Scenes.Teach, Scenes.Home, Scenes.BallSkin, Scenes.SceneSkin, Scenes.Data };
-        KeyCode[] confirms = { KeyCode.Return, (KeyCode)271, (KeyCode)23, (KeyCode)66, (KeyCode)10 };
+        KeyCode[] confirms = { KeyCode.Return, KeyCode.KeypadEnter, (KeyCode)23, (KeyCode)66, (KeyCode)10 };
         for (int i = 0; i < opened.Length; i++)
         {
             TvRomoteControl.SelecteIndex = i;
